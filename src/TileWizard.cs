@@ -36,7 +36,7 @@ namespace EE_FastBuilder
                 refRect = s;
                 // A new Bitmap starts fully transparent, so clearing here only matters as a reset
                 // before drawing the outline.
-                using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+                clearMask();
                 // The outline is drawn from the normalised rect, since refRect may carry negative
                 // width or height from a drag up or left.
                 Rectangle betterRect = MyFunctions.GetBetterRect(refRect);
@@ -112,6 +112,7 @@ namespace EE_FastBuilder
 
         private void wizardPanel_MouseDown(object sender, MouseEventArgs e)
         {
+            (sender as Panel).Focus();
             if (e.Button == MouseButtons.Left) leftMousePressed = true;
             if (e.Button == MouseButtons.Right) rightMousePressed = true;
             mousePos = e.Location;
@@ -153,6 +154,7 @@ namespace EE_FastBuilder
 
         private void wizardPanel1_MouseDown(object sender, MouseEventArgs e)
         {
+            wizardPanel1.Focus();
             if (e.Button == MouseButtons.Left) leftMousePressed = true;
             if (e.Button == MouseButtons.Right)
             {
@@ -165,7 +167,7 @@ namespace EE_FastBuilder
                 // untouched.
                 if (r.X < 0 || r.Y < 0 || r.X >= worldWidth || r.Y >= worldHeight) return;
                 refRect = r;
-                using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+                clearMask();
                 mask.SetPixel(refRect.X, refRect.Y, Color.Blue);
                 wizardPanel1.Invalidate();
             }
@@ -189,7 +191,7 @@ namespace EE_FastBuilder
                 // dragging up or left, so readers go through GetBetterRect.
                 refRect.Width = MyFunctions.Constrain((int)(e.X / (float)pixelsPerBlock - mapOffset.X), 0, worldWidth - 1) - refRect.X;
                 refRect.Height = MyFunctions.Constrain((int)(e.Y / (float)pixelsPerBlock - mapOffset.Y), 0, worldHeight - 1) - refRect.Y;
-                using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+                clearMask();
                 drawRect(refRect, Color.FromArgb(0, 0, 255));
                 wizardPanel1.Invalidate();
             }
@@ -211,7 +213,7 @@ namespace EE_FastBuilder
                 // its left edge runs from the structure's own X up to worldWidth - width, giving
                 // xStep from 0 up to the free space on the right.
                 xStep = MyFunctions.Constrain((int)(e.X / (float)pixelsPerBlock - mapOffset.X), r.X, worldWidth - r.Width) - r.X;
-                using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+                clearMask();
                 drawRect(refRect, Color.FromArgb(0, 0, 255));
                 drawRect(moveRect(refRect, xStep, 0), Color.FromArgb(255, 0, 0));
                 wizardPanel2.Invalidate();
@@ -224,7 +226,7 @@ namespace EE_FastBuilder
         /// </summary>
         private void wizardPanel2_VisibleChanged(object sender, EventArgs e)
         {
-            using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+            clearMask();
             drawRect(refRect, Color.FromArgb(0, 0, 255));
             drawRect(moveRect(refRect, xStep, 0), Color.FromArgb(255, 0, 0));
             wizardPanel2.Invalidate();
@@ -245,7 +247,7 @@ namespace EE_FastBuilder
                 // Same clamp as xStep but vertical: yStep runs from 0 until the shifted copy's
                 // bottom reaches the world's lower edge.
                 yStep = MyFunctions.Constrain((int)(e.Y / (float)pixelsPerBlock - mapOffset.Y), r.Y, worldHeight - r.Height) - r.Y;
-                using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+                clearMask();
                 drawRect(refRect, Color.FromArgb(0, 0, 255));
                 drawRect(moveRect(refRect, xStep, 0), Color.FromArgb(255, 0, 0));
                 drawRect(moveRect(refRect, 0, yStep), Color.FromArgb(0, 255, 0));
@@ -255,7 +257,7 @@ namespace EE_FastBuilder
 
         private void wizardPanel3_VisibleChanged(object sender, EventArgs e)
         {
-            using (Graphics g = Graphics.FromImage(mask)) { g.Clear(Color.Transparent); }
+            clearMask();
             drawRect(refRect, Color.FromArgb(0, 0, 255));
             drawRect(moveRect(refRect, xStep, 0), Color.FromArgb(255, 0, 0));
             drawRect(moveRect(refRect, 0, yStep), Color.FromArgb(0, 255, 0));
@@ -326,6 +328,18 @@ namespace EE_FastBuilder
                 MyFunctions.Constrain(c.R + origColor.R, 0, 255),
                 MyFunctions.Constrain(c.G + origColor.G, 0, 255),
                 MyFunctions.Constrain(c.B + origColor.B, 0, 255)));
+        }
+
+        /// <summary>
+        /// Starts the mask over as a new, fully transparent bitmap. Clearing it through
+        /// Graphics.Clear(Color.Transparent) fails under Mono: libgdiplus then draws the mask as
+        /// empty whatever SetPixel writes into it, and skips any later clear to transparent, so
+        /// old outlines would stay in its pixels.
+        /// </summary>
+        private void clearMask()
+        {
+            mask.Dispose();
+            mask = new Bitmap(worldWidth, worldHeight);
         }
 
         private Rectangle moveRect(Rectangle r, int x, int y)
