@@ -222,13 +222,14 @@ namespace EE_FastBuilder
 
         /// <summary>
         /// The mask is shared by all three panels, so it is redrawn whenever this stage's panel is
-        /// shown or hidden, to drop the marks of the stage before.
+        /// shown or hidden, to drop the marks of the stage before. The X copy is only drawn while
+        /// the panel shows, so going back to stage 1 leaves the structure's outline alone.
         /// </summary>
         private void wizardPanel2_VisibleChanged(object sender, EventArgs e)
         {
             clearMask();
             drawRect(refRect, Color.FromArgb(0, 0, 255));
-            drawRect(moveRect(refRect, xStep, 0), Color.FromArgb(255, 0, 0));
+            if (wizardPanel2.Visible) drawRect(moveRect(refRect, xStep, 0), Color.FromArgb(255, 0, 0));
             wizardPanel2.Invalidate();
         }
 
