@@ -283,9 +283,9 @@ namespace EE_FastBuilder
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // Stage 2 is the last stage; leaving with OK is the only path that returns refRect,
-            // xStep and yStep as a result.
-            if(currentStage == 2) //Done
+            // Leaving the last stage with OK is the only path that returns refRect, xStep and
+            // yStep as a result.
+            if(currentStage == stages.Count - 1) //Done
             {
                 DialogResult = DialogResult.OK;
                 Close();
